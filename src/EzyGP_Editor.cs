@@ -34,6 +34,7 @@ public class EzyGP_Editor : MonoBehaviour
             checkDebug = false;
         }
         Achievements.GetAchievementIDs(getAchievementID);
+        if (IHaveOnlyOneLeaderboard) Leaderboard.InitLeaderboardID(enterYourLeaderboardID);
     }
 
     void Start()
