@@ -281,6 +281,7 @@ namespace EzyGooglePlay
                     {
                         if (stats.HasDaysSinceLastPlayed())
                         {
+                            if (EzyGP_Editor.checkDebug) Debug.Log("Days since last played: " + stats.DaysSinceLastPlayed);
                         }
                     }
                 });
