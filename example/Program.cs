@@ -23,7 +23,7 @@ Stats.GetPlayerStats();
 
 var button = new EzyButton();
 button.ShowAchievementsUI();
-button.ShowSpecificAchievementsUI("leaderboard_best_times");
+button.ShowSpecificAchievementsUI("achievement_first_win");
 button.ShowLeaderboardUI();
 button.ShowSpecificLeaderboardUI("leaderboard_high_scores");
 button.GetPlayerStats();

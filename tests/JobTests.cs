@@ -89,8 +89,12 @@ public class JobTests
     {
         SignedIn(["a"]);
         Achievements.Unlock(0, 100f);
-        Achievements.ShowAchievements();
-        Assert.Contains("[screen] achievement a: progress 100", log.ToString());
+        foreach (var show in new Action[] { Achievements.ShowAchievements, () => Achievements.ShowAchievements("a") })
+        {
+            log.GetStringBuilder().Clear();
+            show();
+            Assert.Contains("[screen] achievement a: progress 100", log.ToString());
+        }
     }
 
     [Fact]

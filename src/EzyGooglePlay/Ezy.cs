@@ -119,7 +119,7 @@ namespace EzyGooglePlay
         {
             if (Social.localUser.authenticated)
             {
-                PlayGamesPlatform.Instance.ShowLeaderboardUI(enterYourSpecificAchievementsUI_ID);
+                PlayGamesPlatform.Instance.ShowAchievementsUI();
             }
             else
             {
