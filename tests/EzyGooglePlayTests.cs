@@ -10,12 +10,12 @@ using Xunit;
 
 // The helpers keep static state, so every test is in this one class and runs one at a time,
 // starting signed out. Results are read from the stand-in service and from the debug log.
-public class JobTests
+public class EzyGooglePlayTests
 {
     readonly StringWriter log = new StringWriter();
     static PlayGamesPlatform Service => PlayGamesPlatform.Instance;
 
-    public JobTests()
+    public EzyGooglePlayTests()
     {
         SignOut();
         EzyGP_Editor.enterYourLeaderboardID = "board";
